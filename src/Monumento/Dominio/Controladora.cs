@@ -23,6 +23,7 @@ namespace Monumentos.Dominio {
 
         private void ActualizoLista() {
             _listaMonumentos = pControladora.DevuelveMonumentos();
+            _listaEspectaculos = pControladora.DevuelveEspectaculos();
         }
 
         #region Monumento
@@ -156,6 +157,18 @@ namespace Monumentos.Dominio {
                     }
                 }
             }
+            return lista;
+        }
+
+        // Espectaculo de mayor duracion
+        public List<Espectaculo> Mayor() {
+            Espectaculo mayor = null;
+            foreach (Espectaculo espectaculo in _listaEspectaculos)
+                if (mayor == null || espectaculo.Duracion > mayor.Duracion)
+                    mayor = espectaculo;
+            List<Espectaculo> lista = new List<Espectaculo>();
+            if (mayor != null)
+                lista.Add(mayor);
             return lista;
         }
         #endregion
