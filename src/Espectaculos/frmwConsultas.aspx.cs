@@ -26,7 +26,9 @@ namespace Monumentos {
         }
 
         protected void btnMayor_Click(object sender, EventArgs e) {
-
+            Controladora controladora = new Controladora("Espectaculo");
+            lstLista.DataSource = controladora.Mayor();
+            lstLista.DataBind();
         }
     }
 }
