@@ -18,11 +18,13 @@ for i in $(seq 60); do curl -sf -o /dev/null $url && break; sleep 2; done
 pulsar() {
     pagina=$(curl -sf $url)
     campo() { echo "$pagina" | grep -o "id=\"$1\" value=\"[^\"]*\"" | sed 's/.*value="//;s/"$//'; }
-    curl -sf $url --data-urlencode "__VIEWSTATE=$(campo __VIEWSTATE)" --data-urlencode "__EVENTVALIDATION=$(campo __EVENTVALIDATION)" \
-        --data-urlencode "txtIdMonu=$2" --data-urlencode "$1=x" | grep -o '<option[^>]*>[^<]*' | cut -d- -f2 | paste -sd,
+    respuesta=$(curl -sf $url --data-urlencode "__VIEWSTATE=$(campo __VIEWSTATE)" --data-urlencode "__EVENTVALIDATION=$(campo __EVENTVALIDATION)" \
+        --data-urlencode "txtIdMonu=$2" --data-urlencode "$1=x") || { echo "error de la pagina"; return; }
+    echo "$respuesta" | grep -o '<option[^>]*>[^<]*' | cut -d- -f2 | paste -sd,
 }
 comparar() { [ "$1" = "$2" ] && echo "ok: $1" || { echo "FALLA: '$1' en lugar de '$2'"; exit 1; }; }
 comparar "$(pulsar btnAsignados 1)" Aida,Zarzuela
 comparar "$(pulsar btnAsignados 7)" ""
+comparar "$(pulsar btnAsignados '')" ""
 comparar "$(pulsar btnOrdenados '')" Carmen,Zarzuela,Aida
 comparar "$(pulsar btnMayor '')" Carmen

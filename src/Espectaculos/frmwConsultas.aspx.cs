@@ -13,8 +13,9 @@ namespace Monumentos {
         // Espectaculos que tiene el monumento
         protected void btnAsignados_Click(object sender, EventArgs e) {
             Controladora controladora = new Controladora("Espectaculo");
-            short pIdMonu = System.Int16.Parse(txtIdMonu.Text);
-            lstLista.DataSource = controladora.Ordenados(pIdMonu);
+            short pIdMonu;
+            // Id vacio o invalido: lista vacia, como un Id que no existe
+            lstLista.DataSource = System.Int16.TryParse(txtIdMonu.Text, out pIdMonu) ? controladora.Ordenados(pIdMonu) : new System.Collections.Generic.List<Espectaculo>();
             lstLista.DataBind();
         }
 

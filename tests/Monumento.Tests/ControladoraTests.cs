@@ -23,7 +23,8 @@ namespace Monumentos.Tests {
 
         private static void DatosConsultas() {
             Escribir("<Monumento Id=\"1\"><Nombre>Teatro Solís</Nombre></Monumento><Monumento Id=\"2\"><Nombre>Cabildo</Nombre></Monumento>",
-                Espectaculo(1, "Zarzuela", 90, 1) + Espectaculo(2, "aida", 120, 1) + Espectaculo(3, "Carmen", 150, 2) + Espectaculo(4, "Bolero", 60, 2));
+                Espectaculo(1, "Zarzuela", 90, 1) + Espectaculo(2, "aida", 120, 1) + Espectaculo(3, "Carmen", 150, 2) + Espectaculo(4, "Bolero", 60, 2)
+                + Espectaculo(6, "Norma", 30, 9));
         }
 
         private static string Titulos(List<Espectaculo> pLista) {
@@ -62,7 +63,8 @@ namespace Monumentos.Tests {
         [Fact]
         public void OrdenadosPorNombreDeMonumento() {
             DatosConsultas();
-            Assert.Equal("Carmen,Bolero,Zarzuela,aida", Titulos(new Controladora("Espectaculo").OrdenadosMonu()));
+            // Norma no tiene monumento: va primero
+            Assert.Equal("Norma,Carmen,Bolero,Zarzuela,aida", Titulos(new Controladora("Espectaculo").OrdenadosMonu()));
         }
 
         [Fact]
@@ -74,21 +76,22 @@ namespace Monumentos.Tests {
         }
 
         [Fact]
-        public void EspectaculosEnLaLista() {
+        public void EspectaculosSeGuardanEnElXml() {
             DatosConsultas();
             Controladora controladora = new Controladora("Espectaculo");
             Monumento monumento = controladora.BuscarMonumento(2);
             Assert.False(controladora.AltaEspectaculo(new Espectaculo(1, "Otro", "d", 10, monumento, "")));
             Assert.True(controladora.AltaEspectaculo(new Espectaculo(5, "Tosca", "d", 10, monumento, "")));
-            Assert.Equal("Tosca", controladora.BuscarEspectaculo(5).Titulo);
+            Assert.Equal("Tosca", new Controladora("Espectaculo").BuscarEspectaculo(5).Titulo);
 
             Assert.True(controladora.ModificarEspectaculo(5, "Otello", "d", 20, monumento, ""));
             Assert.False(controladora.ModificarEspectaculo(9, "Nada", "d", 20, monumento, ""));
-            Assert.Equal("Otello", controladora.BuscarEspectaculo(5).Titulo);
+            Assert.Equal("Otello", new Controladora("Espectaculo").BuscarEspectaculo(5).Titulo);
+            Assert.Equal("Cabildo", new Controladora("Espectaculo").BuscarEspectaculo(5).Monumento.Nombre);
 
             Assert.True(controladora.BajaEspectaculo(5));
             Assert.False(controladora.BajaEspectaculo(5));
-            Assert.Null(controladora.BuscarEspectaculo(5));
+            Assert.Null(new Controladora("Espectaculo").BuscarEspectaculo(5));
         }
     }
 }

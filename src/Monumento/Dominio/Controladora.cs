@@ -87,6 +87,7 @@ namespace Monumentos.Dominio {
         public bool AltaEspectaculo(Espectaculo pEspectaculo) {
             Espectaculo espectaculo = BuscarEspectaculo(pEspectaculo.Id);
             if (espectaculo == null) {
+                pControladora.AltaEspectaculo(pEspectaculo);
                 _listaEspectaculos.Add(pEspectaculo);
                 return true;
             } else {
@@ -97,6 +98,7 @@ namespace Monumentos.Dominio {
         public bool BajaEspectaculo(short pId) {
             Espectaculo espectaculo = BuscarEspectaculo(pId);
             if (espectaculo != null) {
+                pControladora.BajaEspectaculo(espectaculo);
                 _listaEspectaculos.Remove(espectaculo);
                 return true;
             } else {
@@ -108,6 +110,7 @@ namespace Monumentos.Dominio {
             Espectaculo espectaculo = BuscarEspectaculo(pId);
             if (espectaculo != null) {
                 Espectaculo espe = new Espectaculo(pId, pTitulo, pDescripcion, pDuracion, pMonumento, pFechaEspectaculo);
+                pControladora.ModificarEspectaculo(pId, espe);
                 _listaEspectaculos.Remove(espectaculo);
                 _listaEspectaculos.Add(espe);
                 return true;

@@ -57,9 +57,9 @@ namespace Monumentos.Dominio {
             return (this.Titulo.ToUpper().CompareTo(pEspectaculo.Titulo.ToUpper()) > 0 ? true : false);
         }
 
-        // Compara nombres de monumentos
+        // Compara nombres de monumentos (sin monumento va primero)
         public bool OrdenadoMonu(Espectaculo pEspectaculo) {
-            return (this.Monumento.Nombre.ToUpper().CompareTo(pEspectaculo.Monumento.Nombre.ToUpper()) > 0 ? true : false);
+            return ((this.Monumento?.Nombre ?? "").ToUpper().CompareTo((pEspectaculo.Monumento?.Nombre ?? "").ToUpper()) > 0 ? true : false);
         }
 
         public Espectaculo() {

@@ -66,6 +66,38 @@ namespace Monumentos.Persistencia {
             }
             return lista;
         }
+
+        public static void AltaEspectaculo(Espectaculo pEspectaculo) {
+            XmlDocument documento = pGestorXML.CargarArchivoXML(_ruta, ESPECTACULOS);
+            NodoEspectaculo(documento, pEspectaculo);
+            documento.Save(_ruta + ESPECTACULOS);
+        }
+
+        public static void BajaEspectaculo(Espectaculo pEspectaculo) {
+            XmlDocument documento = pGestorXML.CargarArchivoXML(_ruta, ESPECTACULOS);
+            XmlNode nodo = pGestorXML.ObtenerNodoXClave(documento, "Espectaculo", "Id", pEspectaculo.Id.ToString());
+            documento.DocumentElement.RemoveChild(nodo);
+            documento.Save(_ruta + ESPECTACULOS);
+        }
+
+        public static void ModificarEspectaculo(short pId, Espectaculo pEspectaculo) {
+            XmlDocument documento = pGestorXML.CargarArchivoXML(_ruta, ESPECTACULOS);
+            XmlNode nodo = pGestorXML.ObtenerNodoXClave(documento, "Espectaculo", "Id", pId.ToString());
+            documento.DocumentElement.ReplaceChild(NodoEspectaculo(documento, pEspectaculo), nodo);
+            documento.Save(_ruta + ESPECTACULOS);
+        }
+
+        // Agrega el nodo del espectaculo, con el Id de su monumento (vacio si no tiene)
+        private static XmlNode NodoEspectaculo(XmlDocument pDocumento, Espectaculo pEspectaculo) {
+            XmlNode nodo = pGestorXML.AgregarNodoHijo(pDocumento, pDocumento.DocumentElement, "Espectaculo");
+            pGestorXML.AgregarAtributoConValor(pDocumento, nodo, "Id", pEspectaculo.Id.ToString());
+            pGestorXML.AgregarNodoHijoConValor(pDocumento, nodo, "Titulo", pEspectaculo.Titulo);
+            pGestorXML.AgregarNodoHijoConValor(pDocumento, nodo, "Descripcion", pEspectaculo.Descripcion);
+            pGestorXML.AgregarNodoHijoConValor(pDocumento, nodo, "Duracion", pEspectaculo.Duracion.ToString());
+            pGestorXML.AgregarNodoHijoConValor(pDocumento, nodo, "Monumento", pEspectaculo.Monumento?.Id.ToString());
+            pGestorXML.AgregarNodoHijoConValor(pDocumento, nodo, "FechaEspectaculo", pEspectaculo.FechaEspectaculo);
+            return nodo;
+        }
         #endregion
 
     }// Cierre clase
