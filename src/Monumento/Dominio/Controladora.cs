@@ -147,7 +147,6 @@ namespace Monumentos.Dominio {
 
         public List<Espectaculo> OrdenadosMonu() {
             List<Espectaculo> lista = new List<Espectaculo>(_listaEspectaculos);
-            Controladora controladora = new Controladora("Espectaculo");
 
             // BubbleSort
             for (int i = 0; i < lista.Count; i++) {
